@@ -83,7 +83,7 @@ namespace Plgn_SnilsRecognition_Object
                     // the converter as whatever args returns for it.
                     return await Task.Run(async () =>
                     {
-                        return Plgn_SnilsRecognition_Object.Work.Plgn_SnilsRecognition.recognition(args["path"].convert_from_string<string>());
+                        return global::Plgn_SnilsRecognition_Object.Work.Plgn_SnilsRecognition.recognition(args["path"].convert_from_string<string>());
                     }).ContinueWith(x =>
                     {
                         // x.Result rethrows any failure of the task as an AggregateException.
