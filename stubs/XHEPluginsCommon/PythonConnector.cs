@@ -16,12 +16,14 @@ namespace XHE.Plugin
         /// </summary>
         public async Task<string> RunCommand(string[] command, NameValueCollection args)
         {
-            if (string.Join(" ", command) != "Application run_as_python")
+            string name = string.Join(" ", command);
+            if (name != "Application run_as_python")
             {
-                throw new NotSupportedException(string.Join(" ", command));
+                throw new NotSupportedException(name);
             }
             string path = args["path"];
-            var startInfo = new ProcessStartInfo("python3", (string.IsNullOrEmpty(path) ? "-" : "\"" + path + "\"") + " " + args["params"])
+            bool runContent = string.IsNullOrEmpty(path);
+            var startInfo = new ProcessStartInfo("python3", (runContent ? "-" : "\"" + path + "\"") + " " + args["params"])
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
@@ -32,7 +34,7 @@ namespace XHE.Plugin
             {
                 Task<string> output = process.StandardOutput.ReadToEndAsync();
                 Task<string> error = process.StandardError.ReadToEndAsync();
-                process.StandardInput.Write(string.IsNullOrEmpty(path) ? args["content"] : "");
+                process.StandardInput.Write(runContent ? args["content"] : "");
                 process.StandardInput.Close();
                 process.WaitForExit();
                 if (process.ExitCode != 0)
