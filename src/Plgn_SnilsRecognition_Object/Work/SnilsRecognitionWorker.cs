@@ -19,12 +19,12 @@ namespace Plgn_SnilsRecognition_Object.Work
             // The path may be null if the script is not found; it is then passed on as the "path"
             // entry unchanged.
             string pythonFilePath = GetPythonData("snils_extract_data.py");
-            string tessaractFilePath = Path.Combine(System.Environment.CurrentDirectory, "Tesseract-OCR", "tesseract");
+            string tesseractFilePath = Path.Combine(System.Environment.CurrentDirectory, "Tesseract-OCR", "tesseract");
             NameValueCollection dict = new NameValueCollection();
             dict.Add("content", "");
             dict.Add("path", pythonFilePath);
             dict.Add("show", "false");
-            dict.Add("params", $"-i {QuoteArgument(path)} -t {QuoteArgument(tessaractFilePath)}");
+            dict.Add("params", $"-i {QuoteArgument(path)} -t {QuoteArgument(tesseractFilePath)}");
             // Blocks on .Result until the host finishes the Python run. With no connector the
             // method returns null instead of throwing.
             string command = PluginBase._Connector?.RunCommand(new string[] { "Application", "run_as_python" }, dict).Result;
