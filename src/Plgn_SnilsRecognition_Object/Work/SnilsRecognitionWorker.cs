@@ -27,8 +27,7 @@ namespace Plgn_SnilsRecognition_Object.Work
             dict.Add("params", $"-i {QuoteArgument(path)} -t {QuoteArgument(tesseractFilePath)}");
             // Blocks on .Result until the host finishes the Python run. With no connector the
             // method returns null instead of throwing.
-            string command = PluginBase._Connector?.RunCommand(new string[] { "Application", "run_as_python" }, dict).Result;
-            return command;
+            return PluginBase._Connector?.RunCommand(new string[] { "Application", "run_as_python" }, dict).Result;
         }
 
         /// <summary>
