@@ -72,8 +72,8 @@ namespace Plgn_SnilsRecognition_Object.Work
             string pythonFilePath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", localName);
             if (!System.IO.File.Exists(pythonFilePath))
             {
-                string localNameEx = Path.GetExtension(localName);
-                pythonFilePath = Directory.EnumerateFiles(System.AppDomain.CurrentDomain.BaseDirectory, $"*{localNameEx}", SearchOption.AllDirectories).FirstOrDefault(x => Path.GetFileName(x).Equals(localName));
+                string localNameExtension = Path.GetExtension(localName);
+                pythonFilePath = Directory.EnumerateFiles(System.AppDomain.CurrentDomain.BaseDirectory, $"*{localNameExtension}", SearchOption.AllDirectories).FirstOrDefault(x => Path.GetFileName(x).Equals(localName));
             }
             return pythonFilePath;
         }
